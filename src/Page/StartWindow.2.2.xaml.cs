@@ -1,5 +1,3 @@
-using CYVOTRA.Properties;
-using CYVOTRA.user;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -11,7 +9,6 @@ using Point = System.Windows.Point;
 using TextBox = System.Windows.Controls.TextBox;
 using Button = System.Windows.Controls.Button;
 using Window = System.Windows.Window;
-using CYVOTRA.API;
 using System.IO;
 using System.IO.Packaging;
 using System.Media;
@@ -25,7 +22,6 @@ using Application = System.Windows.Application;
 using System.Windows.Media.Effects;
 using Forms = System.Windows.Forms;
 using System.Text.RegularExpressions;
-using CYVOTRA.Lang;
 using Newtonsoft.Json.Linq;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
@@ -445,8 +441,6 @@ namespace CYVOTRA.Page
 
                         };
                 GuideWinStart(tt);//설명 보여주기
-                // Opens this window modally, so the caller blocks until the tour window is closed.
-                ShowDialog();
             }
             else
             {

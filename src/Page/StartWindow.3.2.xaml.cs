@@ -438,12 +438,12 @@ namespace CYVOTRA.Page
             // the menu.
             foreach (Cpuid.CpuidGetSet.SENSOR x in FanRPM)
             {
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
                 MenuFan++;
             }
             foreach (Cpuid.CpuidGetSet.SENSOR x in FanPWM)
             {
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
                 MenuFan++;
             }
         }
@@ -459,7 +459,7 @@ namespace CYVOTRA.Page
             foreach (Cpuid.CpuidGetSet.SENSOR x in FanRPM)
             {
                 // MenuPump is read before it is incremented, so the first entry gets index 0.
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
                 MenuPump++;
             }
             // PWM indices continue from the RPM count instead of starting again at 0. Code that
@@ -467,7 +467,7 @@ namespace CYVOTRA.Page
             // list.
             foreach (Cpuid.CpuidGetSet.SENSOR x in FanPWM)
             {
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
                 MenuPump++;
             }
         }
@@ -484,8 +484,8 @@ namespace CYVOTRA.Page
             {
                 // The fan and pump entries are added to separate menus. Swapping these two calls,
                 // as the PWM loop does, does not change the order within either menu.
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
                 // Both counters must advance after both entries are added, or the indices in the
                 // two menus drift apart.
                 MenuFan++;
@@ -495,8 +495,8 @@ namespace CYVOTRA.Page
             // RPM count, for example 3 and 4 after three RPM sensors.
             foreach (Cpuid.CpuidGetSet.SENSOR x in FanPWM)
             {
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
-                FanMenuAddForItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Pump, new RoutedEventHandler(this.MenuItem_Click_VaPumpSpeedMenu));
+                AddMenuItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
                 MenuFan++;
                 MenuPump++;
             }

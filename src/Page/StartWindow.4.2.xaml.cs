@@ -1,12 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using CYVOTRA.cs.cs;
 using System.Windows.Threading;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Windows.Media.Media3D;
-using HelixToolkit.Wpf;
 using System.Timers;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
@@ -610,7 +608,7 @@ namespace CYVOTRA.Page
                 else
                 {
                     // In this mode, visible segments run from MyGeometry20 downward and hidden
-                    // ones from MyGeometry1 upward. From 5 up to 80, each band 5 points lower
+                    // ones from MyGeometry1 upward. From 5 up to 100, each band 5 points lower
                     // shows one more segment, and under 5 all twenty are shown. The same [low,
                     // high) bands are tested top-down on the unrounded sumFanSpeed.
                     if (sumFanSpeed > 100)
@@ -716,7 +714,7 @@ namespace CYVOTRA.Page
                     else if (sumFanSpeed >= 80 & sumFanSpeed < 85)//85
                         {
                         MyGeometry.Visibility = Visibility.Hidden;
-                        MyGeometry17.Visibility = Visibility.Visible;
+                        MyGeometry17.Visibility = Visibility.Hidden;
                         MyGeometry20.Visibility = Visibility.Visible;
                         MyGeometry19.Visibility = Visibility.Visible;
                         MyGeometry18.Visibility = Visibility.Visible;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Newtonsoft.Json;
 using CYVOTRA.Cpuid;
-using CYVOTRA.AIO_control;
 using CYVOTRA.Note;
 using static CYVOTRA.Cpuid.CpuidGetSet;
 

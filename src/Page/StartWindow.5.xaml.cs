@@ -342,11 +342,6 @@ namespace CYVOTRA.Page
         }
 
         /// <summary>
-        /// Settings read by bn and by the polling loop. FileReadUser replaces user.c, so each read
-        /// sees whichever record is current.
-        /// </summary>
-        private User user = new User();
-        /// <summary>
         /// Polls the sensors without end, waiting CpuDelay between passes. Because it is async
         /// void, the caller regains control at the first await and nothing observes its completion
         /// or exceptions.
@@ -374,7 +369,7 @@ namespace CYVOTRA.Page
                 // + 2 PWM = 5 to 6. A change that keeps the total the same is not sent here.
                 if (MenuFanTotal != FanRPM.Count + FanPWM.Count) {
                     MenuFanTotal = FanRPM.Count + FanPWM.Count;
-                    SendMenuTemperature();
+                    BuildSpeedMenus();
                 }
 
                 // A sensor is used when its name matches the chosen name exactly and
@@ -387,7 +382,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuFanName))
                         {
-                            SendMenuValueFanRPM(getValue);
+                            bk(getValue);
                             FanNameFind = true;
                             // Invoke waits until the UI thread has run the delegate. The delegate
                             // reads the live setting, not the name copied at the start of the
@@ -411,7 +406,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuPumpName))
                         {
-                            SendMenuValuePumpRPM(getValue);
+                            bm(getValue);
                             PumpNameFind = true;
                             Dispatcher.Invoke(DispatcherPriority.Normal, (ThreadStart)delegate ()
                             {
@@ -439,7 +434,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuFanName))
                         {
-                            SendMenuValueFanRPM(r.Value);
+                            bk(r.Value);
                             FanNameFind = true;
                             Dispatcher.Invoke(DispatcherPriority.Normal, (ThreadStart)delegate ()
                             {
@@ -460,7 +455,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuPumpName))
                         {
-                            SendMenuValuePumpRPM(getValue);
+                            bm(getValue);
                             PumpNameFind = true;
                             Dispatcher.Invoke(DispatcherPriority.Normal, (ThreadStart)delegate ()
                             {

@@ -6,7 +6,7 @@ using System.Windows.Threading;
 
 namespace CYVOTRA.Page
 {
-    public partial class StartWindow : Window, IComponentConnector, IStyleConnector
+    public partial class StartWindow : Window, IComponentConnector
     {
         /// <summary>
         /// Callable from any thread; Item 0 starts a fresh list, so callers must pass 0 for the

@@ -26,11 +26,8 @@ namespace CYVOTRA.Page
         private CYVOTRA.Note.User user = new CYVOTRA.Note.User();
         private CYVOTRA.Class.Server server = new CYVOTRA.Class.Server();
         private CYVOTRA.Class.NotifyIcon notifyIcon;//隱藏到右下角
-        System.Windows.Media.PathGeometry borGeometry = new System.Windows.Media.PathGeometry();
         private string Find_PID = "B533";//USB裝置
         private string FwVerNo = "";
-        private List<GuidVo> list;
-        private int index = 0;
         private byte TempH = 50, TempL = 50, TempLl = 50, TempD = 50;// 溫度
         private int FwH, FwL;// 韌體
         private Thread ThreadFan;

@@ -1122,7 +1122,7 @@ namespace CYVOTRA.Page
 
                     else if (sumPumpSpeed > 10.0f & sumPumpSpeed <= 15.0f)
                     {
-                        WhiteGeometry.Visibility = Visibility.Visible;
+                        WhiteGeometry.Visibility = Visibility.Hidden;
                         WhiteGeometry20.Visibility = Visibility.Visible;
                         WhiteGeometry19.Visibility = Visibility.Visible;
                         WhiteGeometry18.Visibility = Visibility.Visible;
