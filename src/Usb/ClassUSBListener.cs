@@ -19,22 +19,22 @@ namespace DALLERIA_M4.Usb
         public delegate void ListenHook(string vid, string pid, string port, int plug);
 
         private readonly ListenHook hook;
+        /// <summary>
+        /// Its USBHID_all holds the devices seen last.
+        /// </summary>
         private readonly ClassUSBOnline online = new ClassUSBOnline();
-        private List<HidDevice> present;
 
         public ClassUSBListener(Window window, ListenHook hook)
         {
             this.hook = hook;
             online.GetOnline();
-            present = online.USBHID_all;
         }
 
         public void StartListen()
         {
+            List<HidDevice> before = online.USBHID_all;
             online.GetOnline();
             List<HidDevice> now = online.USBHID_all;
-            List<HidDevice> before = present;
-            present = now;
             foreach (HidDevice device in now.Where(d => !before.Any(b => b.DevicePath == d.DevicePath)))
                 Call(device, 1);
             foreach (HidDevice device in before.Where(b => !now.Any(d => d.DevicePath == b.DevicePath)))
