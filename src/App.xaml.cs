@@ -82,7 +82,7 @@ namespace CYVOTRA
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine("Error", ex);
+                    Console.WriteLine("Error {0}", ex);
                 }
             }
 

@@ -110,7 +110,9 @@ namespace CYVOTRA
             thWndMain = FindWindow(null, LogoAPP);
             if (thWndMain != IntPtr.Zero)
             {
-                CloseWindow(thWndMain);
+                // As in the constructor, 18 (WM_QUIT) ends the logo window; CloseWindow would only
+                // minimize it.
+                PostMessage(thWndMain, 18, 0, 0);
             }
 
             return find;

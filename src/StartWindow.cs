@@ -86,7 +86,7 @@ namespace CYVOTRA
                     // previous reading gave it.
                     if (VaRpmSwitchImg_InitC == 0)
                     {
-                        // This test is >= 100, while the other style's top test is strictly > 100.
+                        // This test is >= 100, as is the other style's top test.
                         // The picture is the same as in the 95 to 100 band below: MyGeometry20
                         // hidden and MyGeometry1 to 19 shown. With FanSpeedRPM at 2000, any
                         // reading of 2000 or more ends here, and c is 100.
@@ -670,15 +670,15 @@ namespace CYVOTRA
                         return;
 
 					}
-					else if (sumFanSpeed > 100f)
+					else if (sumFanSpeed >= 100f)
 					{
                         // This is the style for any user.c.Display other than 0. It hides segments
                         // from MyGeometry1 upward, leaving a run that ends at MyGeometry20
                         // visible, so the higher the percentage, the fewer segments stay visible.
                         // For 5 ≤ p < 95 the lowest visible index is floor(p / 5) + 2: 47 percent
                         // leaves MyGeometry11 to 20 (ten segments), and 92 percent leaves only
-                        // MyGeometry20. This first test is strictly above 100: 2100 of 2000 is
-                        // 105, every segment is hidden, and c is capped to 100.
+                        // MyGeometry20. This first test is 100 and above: 2000 or 2100 of 2000
+                        // hides every segment, and c is capped to 100.
                         sumFanSpeed = 100f;
 
                         Dispatcher.Invoke((Action)delegate { MyGeometry.Visibility = Visibility.Hidden; });

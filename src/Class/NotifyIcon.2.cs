@@ -44,10 +44,10 @@ namespace CYVOTRA.Class
             notifyIcon.Text = startWindow.Title;
 
             string uriString = "pack://application:,,,/Img/CYVOTRA_LOGO.ico";
-            System.IO.Stream iconStream = Application.GetResourceStream(new Uri(uriString)).Stream;
-            // Loads the icon from the WPF pack resource. A missing resource makes
-            // GetResourceStream return null, and .Stream then throws.
-            notifyIcon.Icon = new System.Drawing.Icon(iconStream, 40, 40);
+            using (System.IO.Stream iconStream = Application.GetResourceStream(new Uri(uriString)).Stream)
+                // Loads the icon from the WPF pack resource. A missing resource makes
+                // GetResourceStream return null, and .Stream then throws.
+                notifyIcon.Icon = new System.Drawing.Icon(iconStream, 40, 40);
 
             notifyIcon.Visible = true;
             notifyIcon.MouseClick  += MouseClick_NotifyIcon;
@@ -85,6 +85,8 @@ namespace CYVOTRA.Class
 
         public void MinimizeToTray()
         {
+            // The icon built before is disposed first, so only one icon stays in the tray.
+            notifyIcon.Dispose();
             BuildNotifyIcon();
         }
         private bool MinToNor()

@@ -42,9 +42,9 @@ namespace CYVOTRA.Class
             // is the one later disposed.
             notifyIcon = new System.Windows.Forms.NotifyIcon();
             notifyIcon.Text = startWindow.Title;
-            System.IO.Stream iconStream = System.Windows.Application.GetResourceStream(new Uri("pack://application:,,,/Img/CYVOTRA_LOGO.ico")).Stream;
-            // Uses the image in the .ico closest to 40x40.
-            notifyIcon.Icon = new System.Drawing.Icon(iconStream,40,40);
+            using (System.IO.Stream iconStream = System.Windows.Application.GetResourceStream(new Uri("pack://application:,,,/Img/CYVOTRA_LOGO.ico")).Stream)
+                // Uses the image in the .ico closest to 40x40.
+                notifyIcon.Icon = new System.Drawing.Icon(iconStream,40,40);
             notifyIcon.Visible = true;
             notifyIcon.MouseClick += MouseClick_NotifyIcon;
             MenuItem open = new MenuItem("OPEN");
@@ -83,6 +83,8 @@ namespace CYVOTRA.Class
 
         public void MinimizeToTray()
         {
+            // The icon built before is disposed first, so only one icon stays in the tray.
+            notifyIcon.Dispose();
             BuildNotifyIcon();        
         }
 

@@ -728,7 +728,7 @@ namespace CYVOTRA.Cpuid
                 case 0x8: // Mutex locked
                     error_message = "SDK mutex locked.";
                     break;
-                default: error_message = "Error code 0x%X" + error_code; break;
+                default: error_message = "Error code 0x" + error_code.ToString("X"); break;
             }
         }
         #endregion

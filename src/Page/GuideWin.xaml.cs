@@ -31,8 +31,8 @@ namespace CYVOTRA.Page
             this.Owner = win;
             this.list = gl;
             // The first step shows at once. The step number is 1-based, while index is 0-based.
-            // show() then advances index.
-            this.show(index + 1, this.list[index].Uc, this.list[index].Content, System.Windows.Visibility.Visible);
+            // show() then advances index. A one-step list shows its only step as the last one.
+            this.show(index + 1, this.list[index].Uc, this.list[index].Content, this.list.Count == 1 ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible);
         }
 
         private void show(int xh, FrameworkElement fe, String con, System.Windows.Visibility vis = System.Windows.Visibility.Visible)
@@ -52,7 +52,7 @@ namespace CYVOTRA.Page
 
             RectangleGeometry rgGeometry1 = new RectangleGeometry();
             // 获取元素坐标和宽高封装成Rect对象
-            rgGeometry1.Rect = new Rect(p.X - 15, p.Y - 15, fe.ActualWidth + 10, fe.ActualHeight + 10);
+            rgGeometry1.Rect = new Rect(p.X - 15, p.Y - 15, fe.ActualWidth + 30, fe.ActualHeight + 30);
             this.borGeometry = Geometry.Combine(borGeometry, rgGeometry1, GeometryCombineMode.Exclude, null);
             // 将Geometry赋值给遮罩Border的clip属性
             this.bor.Clip = borGeometry;

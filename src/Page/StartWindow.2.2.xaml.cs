@@ -129,6 +129,7 @@ namespace CYVOTRA.Page
                                Convert.ToInt32(ss));
                     ((TextBox)sender).Tag = ss;
                     user.c.PumpSpeedRPM = VaPumpSpeedInputNo = Convert.ToInt32(ss);
+                    user.FileWriteUser();
                 }
                 catch
                 {
@@ -341,7 +342,7 @@ namespace CYVOTRA.Page
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine("Error", ex);
+                    Console.WriteLine("Error {0}", ex);
                 }
 
             }

@@ -377,12 +377,12 @@ namespace CYVOTRA.Page
 						  BlackGeometry11.Fill = Brushes.Black;
 						  break;
 					  case 10:
-						  BlackGeometry11.Fill = Brushes.White;
+						  BlackGeometry10.Fill = Brushes.White;
 
 						  BlackGeometry7.Fill = Brushes.Black;
 						  BlackGeometry8.Fill = Brushes.Black;
 						  BlackGeometry9.Fill = Brushes.Black;
-						  BlackGeometry10.Fill = Brushes.Black;
+						  BlackGeometry11.Fill = Brushes.Black;
 						  BlackGeometry12.Fill = Brushes.Black;
 						  BlackGeometry13.Fill = Brushes.Black;
 						  break;
@@ -498,11 +498,11 @@ namespace CYVOTRA.Page
 						  BlackGeometry18.Fill = Brushes.Black;
 						  break;
 					  case 10:
-						  BlackGeometry14.Fill = Brushes.White;
+						  BlackGeometry17.Fill = Brushes.White;
 
 						  BlackGeometry15.Fill = Brushes.Black;
 						  BlackGeometry16.Fill = Brushes.Black;
-						  BlackGeometry17.Fill = Brushes.Black;
+						  BlackGeometry14.Fill = Brushes.Black;
 						  BlackGeometry18.Fill = Brushes.Black;
 						  BlackGeometry19.Fill = Brushes.Black;
 						  BlackGeometry20.Fill = Brushes.Black;

@@ -232,14 +232,14 @@ namespace CYVOTRA.Page
                             this.BlackGeometry13.Fill = System.Windows.Media.Brushes.White;
                             this.BlackGeometry11.Fill = System.Windows.Media.Brushes.Black;
                             break;
-                        // Case 10 lights only BlackGeometry11, which matches BlackGeometry3 of the
+                        // Case 10 lights only BlackGeometry10, which matches BlackGeometry3 of the
                         // first digit.
                         case 10:
-                            this.BlackGeometry11.Fill = System.Windows.Media.Brushes.White;
+                            this.BlackGeometry10.Fill = System.Windows.Media.Brushes.White;
                             this.BlackGeometry7.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry8.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry9.Fill = System.Windows.Media.Brushes.Black;
-                            this.BlackGeometry10.Fill = System.Windows.Media.Brushes.Black;
+                            this.BlackGeometry11.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry12.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry13.Fill = System.Windows.Media.Brushes.Black;
                             break;
@@ -348,14 +348,13 @@ namespace CYVOTRA.Page
                             this.BlackGeometry20.Fill = System.Windows.Media.Brushes.White;
                             this.BlackGeometry18.Fill = System.Windows.Media.Brushes.Black;
                             break;
-                        // Unlike the first two digits, case 10 here lights BlackGeometry14, which
-                        // matches BlackGeometry in the first digit and not BlackGeometry3. The
-                        // three digits therefore show different shapes for 10.
+                        // As in the first two digits, case 10 lights only the middle segment,
+                        // BlackGeometry17, which matches BlackGeometry3 in the first digit.
                         case 10:
-                            this.BlackGeometry14.Fill = System.Windows.Media.Brushes.White;
+                            this.BlackGeometry17.Fill = System.Windows.Media.Brushes.White;
                             this.BlackGeometry15.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry16.Fill = System.Windows.Media.Brushes.Black;
-                            this.BlackGeometry17.Fill = System.Windows.Media.Brushes.Black;
+                            this.BlackGeometry14.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry18.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry19.Fill = System.Windows.Media.Brushes.Black;
                             this.BlackGeometry20.Fill = System.Windows.Media.Brushes.Black;
@@ -428,8 +427,8 @@ namespace CYVOTRA.Page
         }
         /// <summary>
         /// Adds one fan menu entry for each detected sensor, RPM sensors first and then PWM
-        /// sensors. The counter is reset, but existing entries are not removed here. Calling this
-        /// twice without clearing MenuItem_Fan appends the whole list again.
+        /// sensors. MenuFan gives each entry its index, so the first entry (index 0) clears the
+        /// old entries.
         /// </summary>
         void InitFanItemMenu()
         {
@@ -438,12 +437,12 @@ namespace CYVOTRA.Page
             // the menu.
             foreach (Cpuid.CpuidGetSet.SENSOR x in FanRPM)
             {
-                AddMenuItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
+                AddMenuItem(x.sensorName, MenuFan, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
                 MenuFan++;
             }
             foreach (Cpuid.CpuidGetSet.SENSOR x in FanPWM)
             {
-                AddMenuItem(x.sensorName, MenuPump, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
+                AddMenuItem(x.sensorName, MenuFan, MenuItem_Fan, new RoutedEventHandler(this.MenuItem_Click_VaFanSpeedMenu));
                 MenuFan++;
             }
         }

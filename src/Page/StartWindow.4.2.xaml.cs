@@ -611,7 +611,7 @@ namespace CYVOTRA.Page
                     // ones from MyGeometry1 upward. From 5 up to 100, each band 5 points lower
                     // shows one more segment, and under 5 all twenty are shown. The same [low,
                     // high) bands are tested top-down on the unrounded sumFanSpeed.
-                    if (sumFanSpeed > 100)
+                    if (sumFanSpeed >= 100)
                     {
                         sumFanSpeed = 100;
                         MyGeometry.Visibility = Visibility.Hidden;

@@ -1060,7 +1060,7 @@ namespace CYVOTRA.Page
                     }
                     else if (SumPumpSpeed > 10 & SumPumpSpeed <= 15)
                     {
-                        WhiteGeometry.Visibility = Visibility.Visible;
+                        WhiteGeometry.Visibility = Visibility.Hidden;
                         WhiteGeometry20.Visibility = Visibility.Visible;
                         WhiteGeometry19.Visibility = Visibility.Visible;
                         WhiteGeometry18.Visibility = Visibility.Visible;

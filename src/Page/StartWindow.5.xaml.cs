@@ -364,6 +364,9 @@ namespace CYVOTRA.Page
                 // against the same choice.
                 string UserMenuFanName = user.c.FanSpeedName;
                 string UserMenuPumpName = user.c.PumpSpeedName;
+                // A pass that scans sensors starts with both flags cleared, so a chosen name that
+                // no sensor matches shows "-".
+                if (FanRPM.Count + FanPWM.Count > 0) { FanNameFind = false; PumpNameFind = false; }
 
                 // The menu is re-sent only when the combined count changes, for example from 3 RPM
                 // + 2 PWM = 5 to 6. A change that keeps the total the same is not sent here.

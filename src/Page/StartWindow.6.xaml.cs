@@ -293,6 +293,9 @@ namespace CYVOTRA.Page
 
                 string FanName = user.c.FanSpeedName;
                 string PumpName = user.c.PumpSpeedName;
+                // A pass that scans sensors starts with both flags cleared, so a configured name
+                // that no sensor matches shows "-".
+                if (FanRPM.Count + FanPWM.Count > 0) { FanNameFind = false; PumpNameFind = false; }
 
                 // The tray menu is rebuilt only when the combined fan count changes. This avoids
                 // recreating it on every poll.
@@ -383,8 +386,8 @@ namespace CYVOTRA.Page
                     }
                     else PumpNameFind = false;
                 }
-                // A flag that was never cleared keeps whatever label it last had. With the switch
-                // on and no name match, the old text stays.
+                // A flag still false after both lists shows "-": the switch is off, or no sensor
+                // matched the configured name.
                 Dispatcher.Invoke(DispatcherPriority.Normal, new ThreadStart(() =>
                 {
                     if (!FanNameFind)

@@ -115,6 +115,7 @@ namespace CYVOTRA.Page
         {
             // Mode 0 hides the gauge needles. Mode 1 shows them only while the fan light byte is
             // 0. Either mode is saved at once.
+            VaRpmSwitchImg_InitC = sw;
             if (sw == 0)
             {
                 cpuid.hook = new CYVOTRA.Cpuid.CpuidGetSet.Hook(CpuIdHook);
@@ -430,6 +431,7 @@ namespace CYVOTRA.Page
                     ((System.Windows.Controls.TextBox)sender).Text = string.Format("{0:N0}", Convert.ToInt32(strNo)); // 3,000
                     ((System.Windows.Controls.TextBox)sender).Tag = strNo; // 3000
                     user.c.FanSpeedRPM = VaFanSpeedInputNo = Convert.ToInt32(strNo);
+                    user.FileWriteUser();
                 }
                 catch
                 {
@@ -531,6 +533,7 @@ namespace CYVOTRA.Page
             if (StnLightOnOf_Pum == 0)
             {
                 VaPumpNameOnOf.Visibility = Visibility.Visible;
+                VaTempOnOf.Visibility = Visibility.Visible;
                 WhiteGeometry.Visibility = Visibility.Visible;
                 WhiteGeometry1.Visibility = Visibility.Visible;
                 WhiteGeometry2.Visibility = Visibility.Visible;

@@ -96,9 +96,9 @@ namespace CYVOTRA.Page
                         // Byte 4 packs the no-overwrite flag into bit 7 and the speed shifted
                         // right by 8 into the lower bits. Convert.ToByte throws above 255, so the
                         // shifted speed must fit in 7 bits. Example: speed 1500, flag 1 gives 0x80
-                        // | 5 = 0x85.
-                        USB_61H(p.SMP_STMP, p.SMP_STMP_OLD, p.SMP_FSPD_SCTL, Convert.ToByte((p.SMP_FSPD_NOVERWRITE) << 7 | ((p.SMP_FSPD) >> 8)), Convert.ToByte((p.SMP_FSPD)));
-                        USB_62H(p.SMP_PSPD, p.SMP_PSPD_OLD_H, p.SMP_PSPD_OLD, Convert.ToByte((p.SMP_PSPD_NOVERWRITE) << 7 | ((p.SMP_PSPD) >> 8)), Convert.ToByte((p.SMP_PSPD)));
+                        // | 5 = 0x85. Byte 5 keeps the low 8 bits of the speed: 1500 gives 0xDC.
+                        USB_61H(p.SMP_STMP, p.SMP_STMP_OLD, p.SMP_FSPD_SCTL, Convert.ToByte((p.SMP_FSPD_NOVERWRITE) << 7 | ((p.SMP_FSPD) >> 8)), Convert.ToByte((p.SMP_FSPD) & 0xFF));
+                        USB_62H(p.SMP_PSPD, p.SMP_PSPD_OLD_H, p.SMP_PSPD_OLD, Convert.ToByte((p.SMP_PSPD_NOVERWRITE) << 7 | ((p.SMP_PSPD) >> 8)), Convert.ToByte((p.SMP_PSPD) & 0xFF));
 
                     });
                     ThreadFan.Start();
@@ -123,8 +123,8 @@ namespace CYVOTRA.Page
         /// </summary>
         public void VaRpmSwitchImg_Init()
         {
-            // VaRpmSwitchImg_InitC is set only here, so the visibility branches in VaRpmSwitchImg
-            // act only when the chosen mode matches the startup mode.
+            // VaRpmSwitchImg sets VaRpmSwitchImg_InitC to the chosen mode, here and on every
+            // click, so its visibility branches follow the mode in use.
             VaRpmSwitchImg_InitC = user.c.Display;
             ((RadioButton)StackPanel_VaRpmSwitch.Children[user.c.Display]).IsChecked = true;
             VaRpmSwitchImg(VaRpmSwitchImg_InitC);
@@ -135,6 +135,7 @@ namespace CYVOTRA.Page
         /// </summary>
         public void VaRpmSwitchImg(int sw)
         {
+            VaRpmSwitchImg_InitC = sw;
             if (sw == 0)
             {
                 cpuid.hook = new CpuidGetSet.Hook(CpuIdHook);
@@ -459,6 +460,7 @@ namespace CYVOTRA.Page
                     ((TextBox)sender).Tag = a;
                     VaFanSpeedInputNo = Convert.ToInt32(a);
                     user.c.FanSpeedRPM = Convert.ToInt32(a);
+                    user.FileWriteUser();
                 }
                 catch
                 {
@@ -554,6 +556,7 @@ namespace CYVOTRA.Page
             if (StnLightOnOf_Pum == 0)
             {
                 VaPumpNameOnOf.Visibility = System.Windows.Visibility.Visible;
+                VaTempOnOf.Visibility = System.Windows.Visibility.Visible;
                 WhiteGeometry.Visibility = System.Windows.Visibility.Visible;       //CheckBox aera
                 WhiteGeometry1.Visibility = System.Windows.Visibility.Visible;      //大灰
                 WhiteGeometry2.Visibility = System.Windows.Visibility.Visible;
@@ -698,6 +701,7 @@ namespace CYVOTRA.Page
                     ((TextBox)sender).Tag = a;
                     VaPumpSpeedInputNo = Convert.ToInt32(a);
                     user.c.PumpSpeedRPM = Convert.ToInt32(a);
+                    user.FileWriteUser();
                 }
                 catch
                 {
@@ -951,7 +955,7 @@ namespace CYVOTRA.Page
                     new GuidVo{Uc=TextBoxVaPumpSpeedInputNo,Content=BYTE4}
                 };
                 GuideWinStart(glo);
-                ShowDialog();
+                Show();
             }
             else
                 gwStart.Visibility = Visibility.Hidden;
