@@ -31,11 +31,11 @@ namespace CYVOTRA
             if (args.Contains("-s"))
             {
                 // 以隱藏方式啟動
-                startWindow.StartWindow2();
+                startWindow.StartShown();
             }
             else
             {
-                startWindow.StartWindow1();
+                startWindow.StartInTray();
             }
         }
         // load the language. if no lang file, then load default language

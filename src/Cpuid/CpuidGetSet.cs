@@ -126,16 +126,16 @@ namespace CYVOTRA.Cpuid
         {
             // Setup runs on its own thread. Init returns true at once, before the SDK is ready, so
             // real success or failure arrives only through the hook.
-            Thread strutInfo = new Thread(Thread_CPUIDxInit);
-            strutInfo.Start();
+            Thread thread = new Thread(Thread_CPUIDxInit);
+            thread.Start();
 
             return true;
         }
 
         public void Start()
         {
-            Thread strutInfo = new Thread(Thread_CPUIDxStart);
-            strutInfo.Start();
+            Thread thread = new Thread(Thread_CPUIDxStart);
+            thread.Start();
 
             // hook(1) fires as soon as the polling thread starts, before any sensor value has been
             // read.
@@ -212,11 +212,11 @@ namespace CYVOTRA.Cpuid
 
                 // Devices are sorted by class, then by index. This groups devices of the same
                 // class in SDK order, which the counting loop below needs.
-                var res1 = ListDevice.OrderBy(f => f.deviceClass).ThenBy(f => f.deviceIndex).ToList();
+                var sorted = ListDevice.OrderBy(f => f.deviceClass).ThenBy(f => f.deviceIndex).ToList();
 
                 uint lastdeviceClass = 0;
                 int lastdeviceClassTotal = 0;
-                foreach (var item in res1)
+                foreach (var item in sorted)
                 {
                     // lastdeviceClass starts at 0, and no listed class is 0. So the first device
                     // of each class always resets the count to 1.
@@ -237,7 +237,7 @@ namespace CYVOTRA.Cpuid
 
                 // ListDevice is replaced with the sorted copy. Sensor lists built below therefore
                 // follow class order, not SDK order.
-                ListDevice = res1;
+                ListDevice = sorted;
 
                 #endregion
 
@@ -250,7 +250,7 @@ namespace CYVOTRA.Cpuid
                     switch (item.deviceClass)
                     {
                         case 4://cpu
-                            GetDeviceClass_4(item, ref
+                            SetCpuSensors(item, ref
                                 sensor_id,
                                 ref sensorname,
                                 ref iValue,
@@ -260,7 +260,7 @@ namespace CYVOTRA.Cpuid
 
                             break;
                         case 32://显卡
-                            GetDeviceClass_0(item, ref
+                            AddGpuSensors(item, ref
                                 sensor_id,
                                 ref sensorname,
                                 ref iValue,
@@ -270,7 +270,7 @@ namespace CYVOTRA.Cpuid
 
                             break;
                         case 1024://主板
-                            GetDeviceClass_10(item, ref
+                            SetMainboardSensors(item, ref
                                 sensor_id,
                                 ref sensorname,
                                 ref iValue,
@@ -280,7 +280,7 @@ namespace CYVOTRA.Cpuid
 
                             break;
                         case 16://硬盘
-                            GetDeviceClass_16(item, ref
+                            AddDriveSensors(item, ref
                                 sensor_id,
                                 ref sensorname,
                                 ref iValue,
@@ -290,7 +290,7 @@ namespace CYVOTRA.Cpuid
 
                             break;
                         case 2048://内存
-                            GetDeviceClass_20(item, ref
+                            AddMemorySensors(item, ref
                                 sensor_id,
                                 ref sensorname,
                                 ref iValue,
@@ -308,7 +308,7 @@ namespace CYVOTRA.Cpuid
             }
         }
 
-        private void GetDeviceClass_20(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
+        private void AddMemorySensors(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
         {
             SENSOR s = new SENSOR();
             s.deviceIndex = item.deviceIndex;
@@ -322,7 +322,7 @@ namespace CYVOTRA.Cpuid
             ListSensorMemoryTEM.Add(s);
         }
 
-        private void GetDeviceClass_16(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
+        private void AddDriveSensors(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
         {
             SENSOR s = new SENSOR();
             SENSOR s1 = new SENSOR();
@@ -372,7 +372,7 @@ namespace CYVOTRA.Cpuid
         /// <param name="fValue"></param>
         /// <param name="fMinValue"></param>
         /// <param name="fMaxValue"></param>
-        private void GetDeviceClass_10(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
+        private void SetMainboardSensors(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
         {
             sENSORmbTEM.deviceIndex = item.deviceIndex;
             sENSORmbTEM.deviceName = item.deviceName;
@@ -386,7 +386,7 @@ namespace CYVOTRA.Cpuid
             sENSORmbUTI.sensorValueUnit = "%";//%使用百分比
         }
 
-        private void GetDeviceClass_0(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
+        private void AddGpuSensors(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
         {
             // c is read but never used. Graphics card entries are told apart only by deviceIndex.
             int c = item.deviceClassTotal;
@@ -432,7 +432,7 @@ namespace CYVOTRA.Cpuid
             ListSensorGpuCLO2.Add(s4);
         }
 
-        private void GetDeviceClass_4(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
+        private void SetCpuSensors(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
         {
             #region CPU TEM，CPU UTI，CPU CLO--保留
             sENSORcpuTEM.deviceIndex = item.deviceIndex;
@@ -479,11 +479,11 @@ namespace CYVOTRA.Cpuid
         }
 
         //初始化获得SensorClass & SensorIndex
-        internal static SENSOR_T GetNumberOfSensors(int de, int Sn)
+        internal static SENSOR_T GetNumberOfSensors(int deviceIndex, int sensorClass)
         {
             // The sensor class is passed as the second argument. The result is the count of
             // sensors of that class on the device, not a single sensor.
-            return new SENSOR_T(Sn, pSDK.GetNumberOfSensors(de, Sn));
+            return new SENSOR_T(sensorClass, pSDK.GetNumberOfSensors(deviceIndex, sensorClass));
         }
 
         /// <summary>
@@ -491,7 +491,7 @@ namespace CYVOTRA.Cpuid
         /// </summary>
         /// <param name="s"></param>
         /// <param name="b"></param>
-        private static void GetSensorInfos_2(SENSOR2 s, ref
+        private static void ReadSensorValues(SENSOR2 s, ref
              CpuidGetSet.Para b)
         {
             int device_index = s.deviceIndex;
@@ -537,7 +537,7 @@ namespace CYVOTRA.Cpuid
         /// <param name="Ls"></param>
         /// <param name="b"></param>
         /// <returns></returns>
-        private static float GetSensorInfos_3(List<SENSOR> Ls, ref CpuidGetSet.Para b)
+        private static float ReadFirstSensor(List<SENSOR> Ls, ref CpuidGetSet.Para b)
         {
             // This returns the first entry in the list that reads successfully. Later entries are
             // not refreshed, and 0 is returned when none succeed.
@@ -571,7 +571,7 @@ namespace CYVOTRA.Cpuid
         /// <param name="s"></param>
         /// <param name="FanMode"></param>
         /// <param name="b"></param>
-        private static void GetSensorInfos_4(SENSOR s, int FanMode, ref CpuidGetSet.Para b)
+        private static void ReadFanSensors(SENSOR s, int FanMode, ref CpuidGetSet.Para b)
         {
             int deviceIndex = s.deviceIndex;
             string deviceName = s.deviceName;
@@ -621,7 +621,7 @@ namespace CYVOTRA.Cpuid
             }
         }
 
-        private static float GetSensorInfos_5(SENSOR s, ref CpuidGetSet.Para b)
+        private static float ReadSensor(SENSOR s, ref CpuidGetSet.Para b)
         {
             int deviceIndex = s.deviceIndex;
             int sensorClass = s.sensorClass;
@@ -667,27 +667,27 @@ namespace CYVOTRA.Cpuid
 
                 await Task.Delay(InforDelay);
                 #region 主板
-                GetSensorInfos_5(sENSORmbTEM, ref b);
-                GetSensorInfos_5(sENSORmbUTI, ref b);
+                ReadSensor(sENSORmbTEM, ref b);
+                ReadSensor(sENSORmbUTI, ref b);
 
                 //获取风扇
-                GetSensorInfos_4(sENSORmbTEM, 0, ref b);
-                GetSensorInfos_4(sENSORmbTEM, 1, ref b);
+                ReadFanSensors(sENSORmbTEM, 0, ref b);
+                ReadFanSensors(sENSORmbTEM, 1, ref b);
                 #endregion
 
                 #region  >>>>>  CPU
-                GetSensorInfos_5(sENSORcpuTEM, ref b);
-                GetSensorInfos_5(sENSORcpuUTI, ref b);
-                GetSensorInfos_5(sENSORcpuCLO, ref b);
+                ReadSensor(sENSORcpuTEM, ref b);
+                ReadSensor(sENSORcpuUTI, ref b);
+                ReadSensor(sENSORcpuCLO, ref b);
 
-                GetSensorInfos_5(sENSORcpuPOW, ref b);
-                GetSensorInfos_5(sENSORcpuVOL, ref b);
+                ReadSensor(sENSORcpuPOW, ref b);
+                ReadSensor(sENSORcpuVOL, ref b);
 
 
 
-                GetSensorInfos_2(sENSORcpuCLO2, ref b);
+                ReadSensorValues(sENSORcpuCLO2, ref b);
 
-                GetSensorInfos_2(sENSORcpuVOL2, ref b);
+                ReadSensorValues(sENSORcpuVOL2, ref b);
                 #endregion
 
                 //风扇

@@ -35,7 +35,8 @@ namespace CYVOTRA.Note
         public class Control
         {
             /// <summary>
-            /// StartWindow.bn reads 0 and 1 here to pick one of its two display patterns.
+            /// StartWindow.SpeedGaugeBytes reads 0 and 1 here to pick one of its two display
+            /// patterns.
             /// </summary>
             public int Display { get; set; }
             public int Temp { get; set; }

@@ -25,7 +25,7 @@ namespace CYVOTRA.Page
         /// Maps a 0–100 value to a 5-byte bit pattern whose layout depends on user.c.Display.
         /// Returns all-zero bytes for -1 and for anything outside 0–100.
         /// </summary>
-        private byte[] bn(int v)
+        private byte[] SpeedGaugeBytes(int v)
         {
             // Starts blank, so a Display value other than 0 or 1 also returns all zero bytes.
             byte[] temp = new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00 };

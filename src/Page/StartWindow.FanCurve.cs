@@ -70,7 +70,7 @@ namespace CYVOTRA.Page
 
             UsbOnline();
             //程式第一次執行
-            ShowUserGudie();
+            ShowUserGuide();
         }
 
         #region CpuId
@@ -771,17 +771,17 @@ namespace CYVOTRA.Page
 
             // Resulting rule: an empty firmware text forces 4. Non-empty text with low firmware
             // forces 0. Otherwise the server's value is kept. Only 0 shows update status.
-            int Mac_Author = server.GetSeApFwVer();
+            int status = server.GetSeApFwVer();
             if (TextBlock_FW_ver.Text.Length == 0)
-                Mac_Author = 4;
+                status = 4;
 
             // "Low" means FwH ≤ 1 and FwL ≤ 2, each checked on its own. Example: 1.2 and 0.1 count
             // as low, while 1.3 and 0.5 do not.
             if ((FwH <= 0x01) && (FwL <= 0x02))
-                Mac_Author = 4;
+                status = 4;
 
             if ((TextBlock_FW_ver.Text.Length != 0) && (FwH <= 0x01) && (FwL <= 0x02))
-                Mac_Author = 0;
+                status = 0;
 
             //初始化顯示固件版本
             TextBlock_FW_ver.Visibility = System.Windows.Visibility.Visible;
@@ -792,18 +792,18 @@ namespace CYVOTRA.Page
 
             TextBlock_SW_msg.Visibility = System.Windows.Visibility.Visible;
             Button_SW_up.Visibility = System.Windows.Visibility.Hidden;
-            if (Mac_Author == 0)
+            if (status == 0)
             {
                 // These are exact string comparisons. An equal version shows the message, and any
                 // difference shows the update button.
-                bool T = server.Serv_AppVersion.Equals(server.User_AppVersion);
-                bool T1 = server.Serv_FwVersion.Equals(server.User_FwVersion);
+                bool sw = server.Serv_AppVersion.Equals(server.User_AppVersion);
+                bool fw = server.Serv_FwVersion.Equals(server.User_FwVersion);
 
                 // For low firmware only the software status is updated, and the firmware controls
                 // keep their defaults.
                 if (!((FwH <= 0x01) && (FwL <= 0x02)))
                 {
-                    if (T1)
+                    if (fw)
                     {
                         TextBlock_FW_msg.Visibility = System.Windows.Visibility.Visible;
                     }
@@ -813,7 +813,7 @@ namespace CYVOTRA.Page
                     }
                 }
 
-                if (T)
+                if (sw)
                 {
                     TextBlock_SW_msg.Visibility = System.Windows.Visibility.Visible;
                 }
@@ -931,9 +931,9 @@ namespace CYVOTRA.Page
         #region User Guid
 
         /// <summary>
-        /// ShowUserGudie
+        /// ShowUserGuide
         /// </summary>
-        public void ShowUserGudie()
+        public void ShowUserGuide()
         {
             // The file's existence marks that the guide has been shown. It is written before the
             // guide starts, so the guide runs only once even if it is left unfinished.

@@ -23,7 +23,7 @@ namespace CYVOTRA.Page
         /// control access goes through Dispatcher.Invoke, so this can be called from a non-UI
         /// thread, and the USB send then runs on that calling thread.
         /// </summary>
-        private void bk(float v)
+        private void ShowFanSpeed(float v)
         {
             //转速计算
             int FanSpeedValue = Convert.ToInt32(v / user.c.FanSpeedRPM * 100);
@@ -1143,17 +1143,18 @@ namespace CYVOTRA.Page
             }
 
             ));
-            // This takes the rounded, capped FanSpeedValue, not sumFanSpeed. b must hold at least
-            // five bytes, because b[0] to b[4] are copied below. A shorter array throws
-            // IndexOutOfRangeException before anything is sent.
-            byte[] b = bn(FanSpeedValue);
-            // The frame is always 9 bytes. Byte 0 is 0x00, byte 1 is 0x61, bytes 2 to 6 are b[0]
-            // to b[4] in order, and bytes 7 and 8 are 0x00. Any byte of b past index 4 is dropped.
-            byte[] b2 = new byte[9] { 0x00, 0x61, b[0], b[1], b[2], b[3], b[4], 0x00, 0x00 };
+            // This takes the rounded, capped FanSpeedValue, not sumFanSpeed. gaugeBytes must hold
+            // at least five bytes, because gaugeBytes[0] to gaugeBytes[4] are copied below. A
+            // shorter array throws IndexOutOfRangeException before anything is sent.
+            byte[] gaugeBytes = SpeedGaugeBytes(FanSpeedValue);
+            // The frame is always 9 bytes. Byte 0 is 0x00, byte 1 is 0x61, bytes 2 to 6 are
+            // gaugeBytes[0] to gaugeBytes[4] in order, and bytes 7 and 8 are 0x00. Any byte of
+            // gaugeBytes past index 4 is dropped.
+            byte[] frame = new byte[9] { 0x00, 0x61, gaugeBytes[0], gaugeBytes[1], gaugeBytes[2], gaugeBytes[3], gaugeBytes[4], 0x00, 0x00 };
                 
             // This runs on the calling thread after Invoke has returned, not on the UI thread, so
             // the gauge already shows this reading when the frame goes out.
-            byte[] b3 = classUSBPort.USB_61H(b2);
+            byte[] b3 = classUSBPort.USB_61H(frame);
         }
 
 

@@ -31,7 +31,7 @@ namespace CYVOTRA
 			/// the level by hiding a single segment, and any other value hides a run of segments
 			/// starting at MyGeometry1 that grows as the percentage rises.
 			/// </summary>
-			void bk(float v)
+			void ShowFanSpeed(float v)
 			{
                 // user.c.FanSpeedRPM must not be 0. With 0, v / 0 gives infinity, or NaN when v is
                 // also 0. Convert.ToInt32 throws OverflowException for both, so nothing is shown
@@ -59,9 +59,9 @@ namespace CYVOTRA
                 // WPF elements may only be touched on the thread that owns them, so the whole
                 // display update is handed to the window's dispatcher. Invoke blocks the calling
                 // thread until the delegate has run. If the delegate throws, the exception comes
-                // back out here and the send at the end of bk does not happen. Every return inside
-                // this delegate leaves only the delegate, not bk, so the send below still runs
-                // whichever band was chosen.
+                // back out here and the send at the end of ShowFanSpeed does not happen. Every
+                // return inside this delegate leaves only the delegate, not ShowFanSpeed, so the
+                // send below still runs whichever band was chosen.
                 Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(delegate
 			    { 
                     // This code already runs on the dispatcher thread, and
@@ -1300,18 +1300,19 @@ namespace CYVOTRA
                     return;
 
 				}));
-                // This runs after the UI delegate has returned, whichever band it returned from;
-                // it is skipped only if that delegate threw. bn(c) must return at least five
-                // bytes, because indices 0 to 4 are read. With fewer, IndexOutOfRangeException is
-                // thrown and nothing is sent. Any bytes past index 4 are not sent.
-                byte[] arrBytes = bn(c);
+                // This runs after the UI delegate has returned, whichever band it returned from; it
+                // is skipped only if that delegate threw. SpeedGaugeBytes(c) must return at least
+                // five bytes, because indices 0 to 4 are read. With fewer, IndexOutOfRangeException
+                // is thrown and nothing is sent. Any bytes past index 4 are not sent.
+                byte[] arrBytes = SpeedGaugeBytes(c);
                 // The buffer is nine bytes: 0, then 97 (0x61, the same number as in the name
-                // USB_61H), then the five bytes from bn(c) in order, then two zeros. The positions
-                // are fixed, so arrBytes[0] always goes out as the third byte and arrBytes[4] as
-                // the seventh.
+                // USB_61H), then the five bytes from SpeedGaugeBytes(c) in order, then two zeros.
+                // The positions are fixed, so arrBytes[0] always goes out as the third byte and
+                // arrBytes[4] as the seventh.
                 byte[] array = new byte[] { 0, 97, arrBytes[0], arrBytes[1], arrBytes[2], arrBytes[3], arrBytes[4], 0, 0 };
-                // The send runs on the thread that called bk, after the screen already shows the
-                // new reading. Because of the cap near the top, c here is never above 100.
+                // The send runs on the thread that called ShowFanSpeed, after the screen already
+                // shows the new reading. Because of the cap near the top, c here is never above
+                // 100.
                 classUSBPort.USB_61H(array);
             }
         }

@@ -183,7 +183,7 @@ namespace CYVOTRA.Page
         /// <summary>
         /// Maps 0 to 10 onto fixed byte values. Any other input returns 0x88, the same as 10.
         /// </summary>
-        internal static byte aw(int no)
+        internal static byte DigitToSegmentCode(int no)
         {
             byte iw = 0x88;
             switch (no)
@@ -249,18 +249,18 @@ namespace CYVOTRA.Page
 
             TextBlock_SW_ver.Text = server.GetUsAPVer();
             server.User_FwVersion = TextBlock_FW_ver.Text;
-            int xg = server.GetSeApFwVer();
+            int status = server.GetSeApFwVer();
             // An empty firmware text forces the status to 4, which skips the version comparison
             // below.
             if (TextBlock_FW_ver.Text.Length == 0)
             {//없을경우
-                xg = 4;
+                status = 4;
             }
 
             // The firmware pair check also forces status 4.
             if (FwH <= 1 & FwL <= 2)
             {
-                xg = 4;
+                status = 4;
             }
 
             // These are the defaults: the firmware text is shown and both update buttons are
@@ -272,7 +272,7 @@ namespace CYVOTRA.Page
             TextBlock_SW_msg.Visibility = Visibility.Visible;
             Button_SW_up.Visibility = Visibility.Hidden;
 
-            if (xg == 0)//연결되었음
+            if (status == 0)//연결되었음
             {
                 bool sw = false;
                 bool fw = false;
@@ -305,13 +305,13 @@ namespace CYVOTRA.Page
             }
 
             #region  讀取 lan 語言文字
-            string cc = LoadLangFromStorage();
+            string languageSetting = LoadLangFromStorage();
 
             // 定義要拆分的分隔符號序列
             string[] separator = { "[Settings]", "Language=", "\r\n" };
 
             // 使用 Split 方法拆分字串
-            string[] codes = cc.Split(separator, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] codes = languageSetting.Split(separator, System.StringSplitOptions.RemoveEmptyEntries);
 
             // 輸出拆分結果
             foreach (string code in codes)
@@ -417,7 +417,7 @@ namespace CYVOTRA.Page
         /// <summary>
         /// 顯示教學
         /// </summary>
-        public void ShowUserGudie()
+        public void ShowUserGuide()
         {
             String file = "UISettings.ini";
             // The file's existence is the only "tour already seen" marker, and its content is not
@@ -433,7 +433,7 @@ namespace CYVOTRA.Page
                 string StrHTC3 = (string)Application.Current.FindResource("StrHTC3");
                 string StrHTC4 = (string)Application.Current.FindResource("StrHTC4");
 
-                List<GuidVo> tt = new List<GuidVo>
+                List<GuidVo> steps = new List<GuidVo>
                         {
                             new GuidVo{Uc=MenuItem_Fan,Content=StrHTC1},
                             new GuidVo{Uc=TextBoxVaFanSpeedInputNo,Content=StrHTC2},
@@ -441,7 +441,7 @@ namespace CYVOTRA.Page
                             new GuidVo{Uc=TextBoxVaPumpSpeedInputNo,Content=StrHTC4}
 
                         };
-                GuideWinStart(tt);//설명 보여주기
+                GuideWinStart(steps);//설명 보여주기
             }
             else
             {
@@ -502,46 +502,46 @@ namespace CYVOTRA.Page
             // visible through the dimmed layer.
             gwStart.Clip = borGeometry;
 
-            HintUC us = new HintUC(xh + "", con, vis, 380, 180);
-            HintTextUC uss = new HintTextUC(xh + "", con, vis, 380, 180);
+            HintUC hint = new HintUC(xh + "", con, vis, 380, 180);
+            HintTextUC hintText = new HintTextUC(xh + "", con, vis, 380, 180);
             // Step numbers are 1-based. Steps 2 and 4 (the two text boxes) use their own bubble
             // offsets, and every other step uses the default placement.
             if (xh == 2)
             {
-                Canvas.SetLeft(us, pp.X + fe.ActualWidth - 90);
-                Canvas.SetTop(us, pp.Y + fe.ActualHeight - 125);
+                Canvas.SetLeft(hint, pp.X + fe.ActualWidth - 90);
+                Canvas.SetTop(hint, pp.Y + fe.ActualHeight - 125);
 
-                Canvas.SetLeft(uss, pp.X + fe.ActualWidth - 300);
-                Canvas.SetTop(uss, pp.Y + fe.ActualHeight - 170);
+                Canvas.SetLeft(hintText, pp.X + fe.ActualWidth - 300);
+                Canvas.SetTop(hintText, pp.Y + fe.ActualHeight - 170);
             }
             else if (xh == 4)
             {
-                Canvas.SetLeft(us, pp.X + fe.ActualWidth - 90);
-                Canvas.SetTop(us, pp.Y + fe.ActualHeight - 125);
+                Canvas.SetLeft(hint, pp.X + fe.ActualWidth - 90);
+                Canvas.SetTop(hint, pp.Y + fe.ActualHeight - 125);
 
-                Canvas.SetLeft(uss, pp.X + fe.ActualWidth - 180);
-                Canvas.SetTop(uss, pp.Y + fe.ActualHeight - 170);
+                Canvas.SetLeft(hintText, pp.X + fe.ActualWidth - 180);
+                Canvas.SetTop(hintText, pp.Y + fe.ActualHeight - 170);
             }
             else
             {
-                Canvas.SetLeft(us, pp.X + fe.ActualWidth - 250);
-                Canvas.SetTop(us, pp.Y + fe.ActualHeight - 135);
+                Canvas.SetLeft(hint, pp.X + fe.ActualWidth - 250);
+                Canvas.SetTop(hint, pp.Y + fe.ActualHeight - 135);
 
-                Canvas.SetLeft(uss, pp.X + fe.ActualWidth - 250);
-                Canvas.SetTop(uss, pp.Y + fe.ActualHeight - 200);
+                Canvas.SetLeft(hintText, pp.X + fe.ActualWidth - 250);
+                Canvas.SetTop(hintText, pp.Y + fe.ActualHeight - 200);
             }
 
 
             // Unsubscribing before subscribing keeps each hint control to a single handler, so one
             // click advances the tour by only one step.
-            us.nextHintEvent -= Hit_nextHintEvent;
-            us.nextHintEvent += Hit_nextHintEvent;
+            hint.nextHintEvent -= Hit_nextHintEvent;
+            hint.nextHintEvent += Hit_nextHintEvent;
 
-            uss.nextHintEvent -= Hit_nextHintEvent;
-            uss.nextHintEvent += Hit_nextHintEvent;
+            hintText.nextHintEvent -= Hit_nextHintEvent;
+            hintText.nextHintEvent += Hit_nextHintEvent;
 
-            canStart.Children.Add(uss);
-            canStart.Children.Add(us);
+            canStart.Children.Add(hintText);
+            canStart.Children.Add(hint);
             // After this increment, index points at the next item to show. Hit_nextHintEvent
             // depends on that, using index - 1 for the current step and index for the next one.
             index++;

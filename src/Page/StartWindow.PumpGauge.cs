@@ -26,29 +26,29 @@ namespace CYVOTRA.Page
         /// work is marshalled through the window's Dispatcher. The USB send runs afterwards on the
         /// calling thread.
         /// </summary>
-        private void bm(float v)
+        private void ShowPumpSpeed(float v)
         {
             // This is the percentage sent to the device. Convert.ToInt32 rounds to the nearest
-            // integer, and a tie goes to the even value. With a rated speed of 1500, v = 1450
-            // gives 96.67, so c = 97; an exact 62.5 gives 62. A rated speed of zero makes the
-            // ratio infinite, or NaN when v is also zero. Convert.ToInt32 then throws
+            // integer, and a tie goes to the even value. With a rated speed of 1500, v = 1450 gives
+            // 96.67, so PumpSpeedValue = 97; an exact 62.5 gives 62. A rated speed of zero makes
+            // the ratio infinite, or NaN when v is also zero. Convert.ToInt32 then throws
             // OverflowException before the readout or the bar is touched.
-            var c = Convert.ToInt32((v / user.c.PumpSpeedRPM) * 100);
-            // The bar bands are chosen from this unrounded value, not from c. So the bar and the
-            // device can disagree near a 5% edge: 1428 of 1500 is 95.2%, which selects the 95–100
-            // band while c is 95.
+            var PumpSpeedValue = Convert.ToInt32((v / user.c.PumpSpeedRPM) * 100);
+            // The bar bands are chosen from this unrounded value, not from PumpSpeedValue. So the
+            // bar and the device can disagree near a 5% edge: 1428 of 1500 is 95.2%, which selects
+            // the 95–100 band while PumpSpeedValue is 95.
             var sumPumpSpeed = (v / user.c.PumpSpeedRPM) * 100;
             var sspeed = Convert.ToInt32(sumPumpSpeed);
             // Only the upper end is clamped. Any speed at or above rated speed sends 100: v = 1800
-            // of 1500 gives 120, sent as 100. A negative v gives a negative c, and that reaches bn
-            // unchanged.
-            if (c >= 100)
+            // of 1500 gives 120, sent as 100. A negative v gives a negative PumpSpeedValue, and
+            // that reaches SpeedGaugeBytes unchanged.
+            if (PumpSpeedValue >= 100)
             {
-                c = 100;
+                PumpSpeedValue = 100;
             }
             // Dispatcher.Invoke is synchronous, so the USB send below waits until this delegate
             // has finished. An exception thrown inside the delegate propagates to the caller of
-            // bm, and nothing is sent for that sample.
+            // ShowPumpSpeed, and nothing is sent for that sample.
             this.Dispatcher.Invoke(DispatcherPriority.Normal, (ThreadStart)(() =>
             {
                 // Whole-number readout with the current culture's group separator: 1234.6 shows as
@@ -1203,16 +1203,16 @@ namespace CYVOTRA.Page
                 }
             }));
 
-            // bn receives the clamped, rounded percentage c, not the value the bar used. Its
-            // result is read at indexes 0 to 4, so it must hold at least five items, or the next
-            // line throws IndexOutOfRangeException.
-            var aa = bn(c);
+            // SpeedGaugeBytes receives the clamped, rounded percentage PumpSpeedValue, not the
+            // value the bar used. Its result is read at indexes 0 to 4, so it must hold at least
+            // five items, or the next line throws IndexOutOfRangeException.
+            var gaugeBytes = SpeedGaugeBytes(PumpSpeedValue);
             // Nine-byte packet. Byte 0 is 0 and byte 1 is 0x62, matching USB_62H in the method
-            // name. Bytes 2 to 6 are aa[0] to aa[4], and bytes 7 and 8 are 0.
-            var u = new byte[] { 0, 0x62, aa[0], aa[1], aa[2], aa[3], aa[4], 0, 0 };
+            // name. Bytes 2 to 6 are gaugeBytes[0] to gaugeBytes[4], and bytes 7 and 8 are 0.
+            var frame = new byte[] { 0, 0x62, gaugeBytes[0], gaugeBytes[1], gaugeBytes[2], gaugeBytes[3], gaugeBytes[4], 0, 0 };
             // Sent on every call in both display modes, only after the UI delegate has completed.
             // It runs on the calling thread, outside the dispatcher delegate.
-            classUSBPort.USB_62H(u);
+            classUSBPort.USB_62H(frame);
         }
         #endregion
     }

@@ -25,7 +25,7 @@ namespace CYVOTRA.Page
         /// Dispatcher.Invoke passes an exception from the lambda back to the caller, so a failure
         /// while drawing stops the command from going out. Nothing here checks the sign of v.
         /// </summary>
-        void bm(float v)
+        void ShowPumpSpeed(float v)
         {
             
             // Whole-percent share of the maximum speed. Only this value is sent to the device.

@@ -26,7 +26,7 @@ namespace CYVOTRA.Page
         /// Builds a 5-byte pattern for a value from 0 to 100 in steps of five. The values -1 and
         /// anything outside 0..100 give five zero bytes, as does any Display other than 0 or 1.
         /// </summary>
-        private byte[] bn(int v) {
+        private byte[] SpeedGaugeBytes(int v) {
             // The last two bytes stay zero in every branch. Each call returns a newly allocated
             // array.
             byte[] d = new byte[5];
@@ -385,7 +385,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuFanName))
                         {
-                            bk(getValue);
+                            ShowFanSpeed(getValue);
                             FanNameFind = true;
                             // Invoke waits until the UI thread has run the delegate. The delegate
                             // reads the live setting, not the name copied at the start of the
@@ -409,7 +409,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuPumpName))
                         {
-                            bm(getValue);
+                            ShowPumpSpeed(getValue);
                             PumpNameFind = true;
                             Dispatcher.Invoke(DispatcherPriority.Normal, (ThreadStart)delegate ()
                             {
@@ -437,7 +437,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuFanName))
                         {
-                            bk(r.Value);
+                            ShowFanSpeed(r.Value);
                             FanNameFind = true;
                             Dispatcher.Invoke(DispatcherPriority.Normal, (ThreadStart)delegate ()
                             {
@@ -458,7 +458,7 @@ namespace CYVOTRA.Page
                     {
                         if (r.sensorName.Equals(UserMenuPumpName))
                         {
-                            bm(getValue);
+                            ShowPumpSpeed(getValue);
                             PumpNameFind = true;
                             Dispatcher.Invoke(DispatcherPriority.Normal, (ThreadStart)delegate ()
                             {

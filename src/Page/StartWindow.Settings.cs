@@ -62,14 +62,14 @@ namespace CYVOTRA.Page
             VerInit();
 
             // classUSBListener and classUSBOnline must exist before UsbOnline runs, and before any
-            // device change message reaches USBListenter.
+            // device change message reaches UsbListener.
             checkMainAPP = new CYVOTRA.CheckMainAPP(this);
             notifyIcon = new Class.NotifyIcon(this);
             classUSBListener = new ClassUSBListener(this, new ClassUSBListener.ListenHook(listenHook));
             classUSBOnline = new ClassUSBOnline();
             UsbOnline(); // 即時設備使用狀態
 
-            ShowUserGudie();
+            ShowUserGuide();
         }
         /// <summary>
         /// 工作排程監聽

@@ -15,9 +15,9 @@ namespace CYVOTRA.Page
 		/// </summary>
 		private void SetCpuTemp(float t)
 		{
-			int B = 0;
-			int C = 0;
-			int E = 0;
+			int hundreds = 0;
+			int tens = 0;
+			int ones = 0;
 
 			if (VaTemperature_Int == 0)
 			{
@@ -25,16 +25,16 @@ namespace CYVOTRA.Page
 				// rounds to 457, giving digits 4, 5, 7. Convert.ToInt32 rounds to nearest rather
 				// than truncating.
 				int CT = Convert.ToInt32(t * 10); // 取小數點第一位
-				B = Convert.ToInt32((CT / 100)); // 溫度百位數
-				C = Convert.ToInt32((CT % 100)/10); // 溫度十位數
-				E = Convert.ToInt32(CT % 10); // 溫度個位數
-				// Without this clamp, 100.0 would give CT = 1000 and B = 10, which both NoToBy and
+				hundreds = Convert.ToInt32((CT / 100)); // 溫度百位數
+				tens = Convert.ToInt32((CT % 100)/10); // 溫度十位數
+				ones = Convert.ToInt32(CT % 10); // 溫度個位數
+				// Without this clamp, 100.0 would give CT = 1000 and hundreds = 10, which both NoToBy and
 				// the UI treat as the special code 10. Any reading of 99 or more shows 9, 9, 9.
 				if (t >= 99)
 				{
-					B = 9;
-					C = 9;
-					E = 9;
+					hundreds = 9;
+					tens = 9;
+					ones = 9;
 				}
 			}
 			// Fahrenheit mode shows whole degrees and has no clamp. If VaTemperature_Int is
@@ -43,23 +43,23 @@ namespace CYVOTRA.Page
 			{
 				// For example, 45 °C gives 1.8 * 45 + 32 = 113, so the digits are 1, 1, 3.
 				int CT = Convert.ToInt32(1.8f * t + 32);
-				B = Convert.ToInt32((CT / 100));
-				C = Convert.ToInt32((CT % 100) / 10);
-				E = Convert.ToInt32((CT) % 10);
+				hundreds = Convert.ToInt32((CT / 100));
+				tens = Convert.ToInt32((CT % 100) / 10);
+				ones = Convert.ToInt32((CT) % 10);
 			}
 
-			byte TempNoH = NoToBy(B);
-			byte TempNoL = NoToBy(C);
-			byte TempNoLl = NoToBy(E);
+			byte TempNoH = NoToBy(hundreds);
+			byte TempNoL = NoToBy(tens);
+			byte TempNoLl = NoToBy(ones);
 			// This flag is 1 only in Celsius mode. It is part of the change check below, so
 			// switching units alone forces a resend.
 			byte TempNoD = Convert.ToByte((VaTemperature_Int == 0 ? 1 : 0)); 
 
 			// These run before the change check, so the on-screen readout is updated even when
 			// nothing is sent.
-			NoToByHUI(B);
-			NoToByLUI(C);
-			NoToByL1UI(E);
+			NoToByHUI(hundreds);
+			NoToByLUI(tens);
+			NoToByL1UI(ones);
 			NoConvertDotUI(VaTemperature_Int);
 
 			// All four cached bytes must match to skip the send. The non-short-circuit & still

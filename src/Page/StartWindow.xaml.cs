@@ -51,12 +51,12 @@ namespace CYVOTRA.Page
             InitializeComponent();
             checkMainAPP = new CheckMainAPP(this);
         }
-        public void StartWindow1()
+        public void StartInTray()
         {
             if (checkMainAPP != null)
                 checkMainAPP.WindowSize(1);
         }
-        public void StartWindow2()
+        public void StartShown()
         {
             if (!isInitialized)
             {
@@ -65,7 +65,7 @@ namespace CYVOTRA.Page
             }
             Show();
         }
-        public bool StartWindow3()
+        public bool FindMainApp()
         {
             return checkMainAPP != null && checkMainAPP.Only();
         }
@@ -73,9 +73,9 @@ namespace CYVOTRA.Page
         {
             base.OnSourceInitialized(e);
             // The hook is added here because the window handle exists only from this point on.
-            HwndSource.FromHwnd(new WindowInteropHelper(this).Handle).AddHook(USBListenter);
+            HwndSource.FromHwnd(new WindowInteropHelper(this).Handle).AddHook(UsbListener);
         }
-        private IntPtr USBListenter(IntPtr hwnd, int msg, IntPtr wparam, IntPtr lparam, ref bool handled)
+        private IntPtr UsbListener(IntPtr hwnd, int msg, IntPtr wparam, IntPtr lparam, ref bool handled)
         {
             switch (msg)
             {
