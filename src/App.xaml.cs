@@ -22,13 +22,12 @@ namespace CYVOTRA
             // translated strings.
             LoadLanguage();
             base.OnStartup(e);
-            string[] args = e.Args;
             StartWindow startWindow = new StartWindow();
             startWindow.Show();
 
             // The whole argument must match exactly and case-sensitively, so "-S" or "/s" select
             // the first mode.
-            if (args.Contains("-s"))
+            if (e.Args.Contains("-s"))
             {
                 // 以隱藏方式啟動
                 startWindow.StartShown();
@@ -104,8 +103,7 @@ namespace CYVOTRA
                 File.WriteAllText(filePath, defaultLanguage, Encoding.UTF8);
             }
             // 讀取檔案的內容
-            string culture = File.ReadAllText(filePath);
-            return culture;
+            return File.ReadAllText(filePath);
         }
         protected override void OnExit(ExitEventArgs e)
         {

@@ -53,9 +53,7 @@ namespace CYVOTRA.Class
 
         public string GetUsAPVer()
         {
-            string ver = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            return this.User_AppVersion = ver;
-            
+            return this.User_AppVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
         public int GetSeApFwVer()
         {
@@ -96,9 +94,7 @@ namespace CYVOTRA.Class
             this.User_AppVersion = "";
             this.User_FwVersion = "";
 
-            string ver = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            
-            this.User_AppVersion = ver;
+            this.User_AppVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
             if (!this.IsInternet()) return this.CheckStatus = 1;
 
@@ -125,7 +121,7 @@ namespace CYVOTRA.Class
 
             // This only reports that a connection is configured, not that Web can be reached, so
             // the download can still fail with status 2.
-            return InternetGetConnectedState(out n, 0) ? true : false;
+            return InternetGetConnectedState(out n, 0);
 
         }
     }

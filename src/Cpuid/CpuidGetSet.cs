@@ -152,14 +152,9 @@ namespace CYVOTRA.Cpuid
 
             bool res = pSDK.CreateInstance();
 
-            string devicename = "";
-            uint deviceclass = 0;
-
             string sensorname = "";
-            int sensorclass = 0;
 
-            int device_index, sensor_index;
-            int dummy = 0;
+            int device_index;
             int sensor_id = 0;
             int iValue = 0;
             float fValue = 0, fMinValue = 0, fMaxValue = 0;
@@ -204,7 +199,6 @@ namespace CYVOTRA.Cpuid
                     d.ListSensor_T.Add(GetNumberOfSensors(device_index, 24576));
                     d.ListSensor_T.Add(GetNumberOfSensors(device_index, 28672));
                     ListDevice.Add(d);
-                    d = null;
                     #endregion
 
                     device_index++;
@@ -388,9 +382,6 @@ namespace CYVOTRA.Cpuid
 
         private void AddGpuSensors(DEVICE item, ref int sensor_id, ref string sensorname, ref int iValue, ref float fValue, ref float fMinValue, ref float fMaxValue)
         {
-            // c is read but never used. Graphics card entries are told apart only by deviceIndex.
-            int c = item.deviceClassTotal;
-
             SENSOR s = new SENSOR();
             SENSOR s1 = new SENSOR();
             SENSOR s2 = new SENSOR();

@@ -40,8 +40,7 @@ namespace CYVOTRA.Note
             {
                 try
                 {
-                    T t = JsonConvert.DeserializeObject<T>(reader.ReadToEnd());
-                    return t;
+                    return JsonConvert.DeserializeObject<T>(reader.ReadToEnd());
                 }
                 catch (Exception)
                 {

@@ -24,8 +24,7 @@ namespace CYVOTRA.Page
             {
                 this.tb_nr1.Width = width * 1.4;
             }
-            string n = "Step" + xh + ": ";
-            this.tb_xh1.Text = n;
+            this.tb_xh1.Text = "Step" + xh + ": ";
             this.tb_nr1.Text = content;
 
             this.tb_xh1.FontSize = 14;

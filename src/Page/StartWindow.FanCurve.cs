@@ -969,9 +969,6 @@ namespace CYVOTRA.Page
         {
             Height = ActualHeight;
             Width = ActualWidth;
-            this.WindowState = WindowState;
-            this.Left = this.Left;
-            this.Top = this.Top;
 
             list = gl;
 

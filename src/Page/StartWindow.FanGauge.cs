@@ -1154,7 +1154,7 @@ namespace CYVOTRA.Page
                 
             // This runs on the calling thread after Invoke has returned, not on the UI thread, so
             // the gauge already shows this reading when the frame goes out.
-            byte[] b3 = classUSBPort.USB_61H(frame);
+            classUSBPort.USB_61H(frame);
         }
 
 

@@ -40,12 +40,12 @@ namespace CYVOTRA
                 // whole number and sends an exact half to the even neighbour. With FanSpeedRPM at
                 // 2000, a reading of 1234 gives 61.7 and c = 62, while 1250 gives exactly 62.5 and
                 // c = 62.
-                int c = Convert.ToInt32((float)v / (float)user.c.FanSpeedRPM * 100);
+                int c = Convert.ToInt32(v / user.c.FanSpeedRPM * 100);
                 // This is the same ratio left unrounded. Only the display bands use it, and only c
                 // goes to the device, so the two can fall on different sides of a band edge. Take
                 // 1892 of 2000, which is 94.6: the row shows the 90 to 95 band, but c rounds to
                 // 95.
-                float sumFanSpeed = (float)v / (float)user.c.FanSpeedRPM * 100;
+                float sumFanSpeed = v / user.c.FanSpeedRPM * 100;
 
                 // The cap applies only from above. A reading beyond FanSpeedRPM still sends 100:
                 // 2300 of 2000 is 115 and becomes 100. A ratio that rounds up to exactly 100, such

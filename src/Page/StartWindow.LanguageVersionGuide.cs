@@ -57,8 +57,7 @@ namespace CYVOTRA.Page
             String lanfile = "LocalizationSettings.ini";
             using (StreamWriter outputFile = new StreamWriter(lanfile))
             {
-                string line = "en";
-                outputFile.Write(line);
+                outputFile.Write("en");
             }
             #endregion
         }
@@ -80,8 +79,7 @@ namespace CYVOTRA.Page
             String lanfile = "LocalizationSettings.ini";
             using (StreamWriter outputFile = new StreamWriter(lanfile))
             {
-                string line = "zh-TW";
-                outputFile.Write(line);
+                outputFile.Write("zh-TW");
             }
             #endregion
         }
@@ -103,8 +101,7 @@ namespace CYVOTRA.Page
             String lanfile = "LocalizationSettings.ini";
             using (StreamWriter outputFile = new StreamWriter(lanfile))
             {
-                string line = "ko";
-                outputFile.Write(line);
+                outputFile.Write("ko");
             }
             #endregion
         }
@@ -463,9 +460,6 @@ namespace CYVOTRA.Page
             this.Height = this.ActualHeight;
             this.Width = this.ActualWidth;
 
-            WindowState = WindowState;
-            Left = Left;
-            Top = Top;
             list = gl;
             // index starts at 0, so the first call shows step 1 for list[0].
             showStart(index + 1, list[index].Uc, list[index].Content);

@@ -38,7 +38,6 @@ namespace CYVOTRA.Page
             // bar and the device can disagree near a 5% edge: 1428 of 1500 is 95.2%, which selects
             // the 95–100 band while PumpSpeedValue is 95.
             var sumPumpSpeed = (v / user.c.PumpSpeedRPM) * 100;
-            var sspeed = Convert.ToInt32(sumPumpSpeed);
             // Only the upper end is clamped. Any speed at or above rated speed sends 100: v = 1800
             // of 1500 gives 120, sent as 100. A negative v gives a negative PumpSpeedValue, and
             // that reaches SpeedGaugeBytes unchanged.
@@ -54,7 +53,7 @@ namespace CYVOTRA.Page
                 // Whole-number readout with the current culture's group separator: 1234.6 shows as
                 // "1,235" under en-US. Convert.ToInt32 throws OverflowException when v is NaN or
                 // outside the int range.
-                TextBoxVaPumpSpeedInputNowNo.Text = string.Format(("{0:N0}"), Convert.ToInt32(v));
+                TextBoxVaPumpSpeedInputNowNo.Text = string.Format("{0:N0}", Convert.ToInt32(v));
                 // The display setting is read again on every sample, so a change takes effect on
                 // the next update without any separate refresh.
                 VaRpmSwitchImg_InitC = user.c.Display;

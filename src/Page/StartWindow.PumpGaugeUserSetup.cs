@@ -1142,7 +1142,7 @@ namespace CYVOTRA.Page
             // whatever the gauge shows. The frame below reads ba[0] to ba[4]. FromInt32 therefore
             // has to return at least five bytes, or the indexing throws IndexOutOfRangeException
             // before anything is sent.
-            byte[] ba = FromInt32((int)n);
+            byte[] ba = FromInt32(n);
             // Nine-byte frame: 0x00, then 0x62, then the five bytes of ba in their returned order,
             // then two 0x00 bytes. Any change to the length or to the byte positions changes what
             // is handed to USB_62H.

@@ -198,7 +198,7 @@ namespace CYVOTRA.Page
         public void USB_62H(byte BYTE1, byte BYTE2, byte BYTE3, byte BYTE4, byte BYTE5)
         {
             byte[] Send_B_0 = new byte[] { 0, 0x62, BYTE1, BYTE2, BYTE3, BYTE4, BYTE5, 0, 0, };
-            byte[] Read_B_0 = classUSBPort.USB_62H(Send_B_0);
+            classUSBPort.USB_62H(Send_B_0);
         }
         #endregion
         #region USB_61H   風扇 裝置 寫入
@@ -213,7 +213,7 @@ namespace CYVOTRA.Page
         public void USB_61H(byte BYTE1, byte BYTE2, byte BYTE3, byte BYTE4, byte BYTE5)
         {
             byte[] Send_B_0 = new byte[] { 0, 0x61, BYTE1, BYTE2, BYTE3, BYTE4, BYTE5, 0, 0, };
-            byte[] Read_B_0 = classUSBPort.USB_61H(Send_B_0);
+            classUSBPort.USB_61H(Send_B_0);
         }
         #endregion
         #region USB_60H   燈光 裝置 寫入
@@ -225,7 +225,7 @@ namespace CYVOTRA.Page
             // Byte order after the command is a 0, then fan, pump, white, blue and scale light
             // bytes. Each is 1 when its checkbox is checked and 0 when it is not.
             byte[] Send_B_0 = new byte[] { 0, 0x60, 0x00, StnLightOnOf_Fan, StnLightOnOf_Pum, StnLightOnOf_Whi, StnLightOnOf_Blu, StnLightOnOf_Lig, 0, };
-            byte[] Read_B_0 = classUSBPort.USB_60H(Send_B_0);
+            classUSBPort.USB_60H(Send_B_0);
         }
         #endregion
         #region CheckBoxVaSpeedScale 轉速刻度盤
@@ -309,9 +309,9 @@ namespace CYVOTRA.Page
             // The pump and fan get all-zero packets at startup whatever is saved; only the text
             // boxes take the saved RPM values.
             byte[] Send_B_0 = new byte[] { 0, 0x62, 0, 0, 0, 0, 0, 0, 0, };
-            byte[] Read_B_0 = classUSBPort.USB_62H(Send_B_0);
+            classUSBPort.USB_62H(Send_B_0);
             Send_B_0 = new byte[] { 0, 0x61, 0, 0, 0, 0, 0, 0, 0, };
-            Read_B_0 = classUSBPort.USB_61H(Send_B_0);
+            classUSBPort.USB_61H(Send_B_0);
         }
         #endregion
         #region CheckBoxVaFanSpeedLigh 風扇泵浦燈號開關

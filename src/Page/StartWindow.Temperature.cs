@@ -25,9 +25,9 @@ namespace CYVOTRA.Page
 				// rounds to 457, giving digits 4, 5, 7. Convert.ToInt32 rounds to nearest rather
 				// than truncating.
 				int CT = Convert.ToInt32(t * 10); // 取小數點第一位
-				hundreds = Convert.ToInt32((CT / 100)); // 溫度百位數
-				tens = Convert.ToInt32((CT % 100)/10); // 溫度十位數
-				ones = Convert.ToInt32(CT % 10); // 溫度個位數
+				hundreds = CT / 100; // 溫度百位數
+				tens = CT % 100 / 10; // 溫度十位數
+				ones = CT % 10; // 溫度個位數
 				// Without this clamp, 100.0 would give CT = 1000 and hundreds = 10, which both NoToBy and
 				// the UI treat as the special code 10. Any reading of 99 or more shows 9, 9, 9.
 				if (t >= 99)
@@ -43,9 +43,9 @@ namespace CYVOTRA.Page
 			{
 				// For example, 45 °C gives 1.8 * 45 + 32 = 113, so the digits are 1, 1, 3.
 				int CT = Convert.ToInt32(1.8f * t + 32);
-				hundreds = Convert.ToInt32((CT / 100));
-				tens = Convert.ToInt32((CT % 100) / 10);
-				ones = Convert.ToInt32((CT) % 10);
+				hundreds = CT / 100;
+				tens = CT % 100 / 10;
+				ones = CT % 10;
 			}
 
 			byte TempNoH = NoToBy(hundreds);
@@ -53,7 +53,7 @@ namespace CYVOTRA.Page
 			byte TempNoLl = NoToBy(ones);
 			// This flag is 1 only in Celsius mode. It is part of the change check below, so
 			// switching units alone forces a resend.
-			byte TempNoD = Convert.ToByte((VaTemperature_Int == 0 ? 1 : 0)); 
+			byte TempNoD = Convert.ToByte(VaTemperature_Int == 0 ? 1 : 0); 
 
 			// These run before the change check, so the on-screen readout is updated even when
 			// nothing is sent.

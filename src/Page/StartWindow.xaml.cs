@@ -108,7 +108,6 @@ namespace CYVOTRA.Page
             // is returned either way so listenHook can compare it with the plug event.
             if (b)
             {
-                _ = classUSBPort.uSBHID_Port.DevicePath;
                 SetFwVer();//韌體版本
                 {
                     USB_60H();//燈光在軟體不變
