@@ -76,10 +76,10 @@ namespace CYVOTRA.Page
         /// </summary>
         /// <param name="i"></param>
         public void CpuIdHook(int i) {
-            // B. 斷線連線
+            // 斷線連線
             if (i == -1)
             { }
-            // D. 轉速
+            // 轉速
             if (i == 1)
             {
                 this.ThreadFan = new Thread(TaskGetCpuTemperature);
