@@ -943,18 +943,18 @@ namespace CYVOTRA.Page
                 System.IO.File.WriteAllText(file, "1", Encoding.UTF8);
                 // The hint texts come from the merged language resources, so they follow the
                 // language loaded at this point.
-                string BYTE1 = (string)Application.Current.FindResource("StrHTC1");
-                string BYTE2 = (string)Application.Current.FindResource("StrHTC2");
-                string BYTE3 = (string)Application.Current.FindResource("StrHTC3");
-                string BYTE4 = (string)Application.Current.FindResource("StrHTC4");
-                List<GuidVo> glo = new List<GuidVo>()
+                string StrHTC1 = (string)Application.Current.FindResource("StrHTC1");
+                string StrHTC2 = (string)Application.Current.FindResource("StrHTC2");
+                string StrHTC3 = (string)Application.Current.FindResource("StrHTC3");
+                string StrHTC4 = (string)Application.Current.FindResource("StrHTC4");
+                List<GuidVo> steps = new List<GuidVo>()
                 {
-                    new GuidVo{Uc=MenuItem_Fan,Content=BYTE1},
-                    new GuidVo{Uc=TextBoxVaFanSpeedInputNo,Content=BYTE2},
-                    new GuidVo{Uc=MenuItem_Pump,Content=BYTE3},
-                    new GuidVo{Uc=TextBoxVaPumpSpeedInputNo,Content=BYTE4}
+                    new GuidVo{Uc=MenuItem_Fan,Content=StrHTC1},
+                    new GuidVo{Uc=TextBoxVaFanSpeedInputNo,Content=StrHTC2},
+                    new GuidVo{Uc=MenuItem_Pump,Content=StrHTC3},
+                    new GuidVo{Uc=TextBoxVaPumpSpeedInputNo,Content=StrHTC4}
                 };
-                GuideWinStart(glo);
+                GuideWinStart(steps);
                 Show();
             }
             else

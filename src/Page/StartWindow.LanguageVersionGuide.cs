@@ -121,24 +121,24 @@ namespace CYVOTRA.Page
                 #region 設定内容轉字串 若是空白 轉0
                 try
                 {
-                    string ss = ((TextBox)sender).Text.Replace(",", "");
+                    string strNo = ((TextBox)sender).Text.Replace(",", "");
                     ((TextBox)sender).Text = String.Format("{0:N0}",
-                               Convert.ToInt32(ss));
-                    ((TextBox)sender).Tag = ss;
-                    user.c.PumpSpeedRPM = VaPumpSpeedInputNo = Convert.ToInt32(ss);
+                               Convert.ToInt32(strNo));
+                    ((TextBox)sender).Tag = strNo;
+                    user.c.PumpSpeedRPM = VaPumpSpeedInputNo = Convert.ToInt32(strNo);
                     user.FileWriteUser();
                 }
                 catch
                 {
-                    string bs = ((TextBox)sender).Tag.ToString();
-                    if (bs.Length == 0)
+                    string strNo = ((TextBox)sender).Tag.ToString();
+                    if (strNo.Length == 0)
                     {
                         ((TextBox)sender).Text = "";
                     }
                     else
                     {
                         ((TextBox)sender).Text = String.Format("{0:N0}",
-                               Convert.ToInt32(bs));
+                               Convert.ToInt32(strNo));
                     }
                 }
                 #endregion
